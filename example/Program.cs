@@ -26,7 +26,7 @@ public static class Program
         foreach (string arg in args)
         {
             if (arg == "reset") grid.ResetBoard();
-            else if (grid.buttons[int.Parse(arg)].interactable) grid.OnButtonClick(int.Parse(arg));
+            else if (int.Parse(arg) is int cell && grid.buttons[cell].interactable) grid.OnButtonClick(cell);
         }
         for (int row = 0; row < 9; row += 3)
         {
